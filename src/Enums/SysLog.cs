@@ -1,0 +1,45 @@
+namespace ADFSCustomAuth.Enums
+{
+    /// <summary>
+    /// All enums for Syslog functions
+    /// </summary>
+    public enum SyslogLevelEnum
+    {
+        /// <summary>
+        /// A lower number means higher severity, so 0 is the most urgent and 7 is the least.
+        /// </summary>
+        Emergency = 0,
+        Alert = 1,
+        Critical = 2,
+        Error = 3,
+        Warning = 4,
+        Notice = 5,
+        Information = 6,
+        Debug = 7
+    }
+
+    /// <summary>
+    /// Numbering here runs consecutively from 0 to 17.
+    /// </summary>
+    public enum SyslogFacilityEnum
+    {
+        Kernel = 0,
+        User = 1,
+        Mail = 2,
+        Daemon = 3,
+        Auth = 4,
+        Syslog = 5,
+        Lpr = 6,
+        News = 7,
+        UUCP = 8,
+        Cron = 9,
+        Local0 = 10,
+        Local1 = 11,
+        Local2 = 12,
+        Local3 = 13,
+        Local4 = 14,
+        Local5 = 15,
+        Local6 = 16,
+        Local7 = 17
+    }
+}
