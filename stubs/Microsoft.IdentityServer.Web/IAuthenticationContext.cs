@@ -1,0 +1,13 @@
+// Stand-in for AD FS's Microsoft.IdentityServer.Web assembly: interfaces only, members as the adapter calls them.
+using System.Collections.Generic;
+
+namespace Microsoft.IdentityServer.Web.Authentication.External
+{
+    public interface IAuthenticationContext
+    {
+        string ActivityId { get; }
+        string ContextId { get; }
+        int Lcid { get; }
+        Dictionary<string, object> Data { get; }
+    }
+}

@@ -1,0 +1,53 @@
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using ADFSCustomAuth.Helpers;
+using ADFSCustomAuth.Items;
+using Xunit;
+
+namespace ADFSCustomAuth.Tests
+{
+    public class RequestHelperTests
+    {
+        private static string FreePrefix()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return "http://127.0.0.1:" + port + "/";
+        }
+
+        [Theory]
+        [InlineData("{\"to\":\"<@Phone>\",\"text\":\"<@Message>\"}", "{\"to\":\"5551234\",\"text\":\"Kod 123456\"}")]
+        [InlineData("{\"to\":\"<@Phone>\",\"otp\":\"<@OTP>\",\"text\":\"<@Message>\"}", "{\"to\":\"5551234\",\"otp\":\"123456\",\"text\":\"<@Message>\"}")]
+        public async Task SmsTemplateIsFilledAndPostedWithItsHeaders(string template, string expectedBody)
+        {
+            Settings.Write("smsConfig.json", template);
+            var prefix = FreePrefix();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(prefix);
+                listener.Start();
+                var header = new HeaderItem { AuthorizeHeader = "Basic abc", HeaderParameters = "{X-Key=1;X-Id=2}", HeaderSplitKey = "", ParameterSplitKey = "" };
+                var posting = RequestHelper.Instance.PostAsyncFromJsonFile(prefix + "sms", "5551234", "Kod 123456", "123456", header);
+
+                var context = await listener.GetContextAsync();
+                string body;
+                using (var reader = new StreamReader(context.Request.InputStream))
+                {
+                    body = reader.ReadToEnd();
+                }
+                Assert.Equal(expectedBody, body);
+                Assert.Equal("Basic abc", context.Request.Headers["Authorization"]);
+                Assert.Equal("1", context.Request.Headers["X-Key"]);
+                Assert.Equal("2", context.Request.Headers["X-Id"]);
+                context.Response.Close();
+
+                Assert.Equal("0", await posting);
+            }
+            Assert.Equal("-1", await RequestHelper.Instance.PostAsyncFromJsonFile(prefix + "sms", "5551234", "Kod", "1", new HeaderItem { HeaderParameters = "" }));
+        }
+    }
+}
