@@ -1,6 +1,6 @@
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
+using System.Text;
 using System.Threading.Tasks;
 using ADFSCustomAuth.Helpers;
 using ADFSCustomAuth.Items;
@@ -10,22 +10,13 @@ namespace ADFSCustomAuth.Tests
 {
     public class RequestHelperTests
     {
-        private static string FreePrefix()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return "http://127.0.0.1:" + port + "/";
-        }
-
         [Theory]
         [InlineData("{\"to\":\"<@Phone>\",\"text\":\"<@Message>\"}", "{\"to\":\"5551234\",\"text\":\"Kod 123456\"}")]
         [InlineData("{\"to\":\"<@Phone>\",\"otp\":\"<@OTP>\",\"text\":\"<@Message>\"}", "{\"to\":\"5551234\",\"otp\":\"123456\",\"text\":\"<@Message>\"}")]
         public async Task SmsTemplateIsFilledAndPostedWithItsHeaders(string template, string expectedBody)
         {
             Settings.Write("smsConfig.json", template);
-            var prefix = FreePrefix();
+            var prefix = Settings.FreePrefix();
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(prefix);
@@ -48,6 +39,27 @@ namespace ADFSCustomAuth.Tests
                 Assert.Equal("0", await posting);
             }
             Assert.Equal("-1", await RequestHelper.Instance.PostAsyncFromJsonFile(prefix + "sms", "5551234", "Kod", "1", new HeaderItem { HeaderParameters = "" }));
+        }
+
+        [Fact]
+        public async Task GetSendsTheBearerTokenAndReadsTheReply()
+        {
+            var prefix = Settings.FreePrefix();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(prefix);
+                listener.Start();
+                var getting = RequestHelper.Instance.GetAsync<ServiceTokenItem>(prefix + "token", "abc");
+
+                var context = await listener.GetContextAsync();
+                Assert.Equal("GET", context.Request.HttpMethod);
+                Assert.Equal("Bearer abc", context.Request.Headers["Authorization"]);
+                var reply = Encoding.UTF8.GetBytes("{\"ServiceUser\":\"serviceUser\",\"ServiceToken\":\"t1\"}");
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+
+                Assert.Equal("t1", (await getting).ServiceToken);
+            }
         }
     }
 }
