@@ -63,11 +63,12 @@ namespace ADFSCustomAuth.Tests
         [Fact]
         public void QrPageShowsTheCodeOnlyWithQrData()
         {
-            var html = Render(2, qrData: "data:image/png;base64,AAAA");
-            Assert.Contains("<div " + Shown + ">\n            <img src=\"data:image/png;base64,AAAA\">\n            <p>AB12</p>", html.Replace("\r", ""));
-            Assert.Contains("<div " + Shown + ">\n            <input name=\"otpqr\" required>", html.Replace("\r", ""));
-            Assert.Contains("<div " + Hidden + ">\n            <img src=\"\">", Render(2).Replace("\r", ""));
-            Assert.Contains("<div " + Shown + ">\n            <input name=\"otpqr\" required>", Render(2).Replace("\r", ""));
+            var html = Render(2, qrData: "data:image/png;base64,AAAA").Replace("\r", "");
+            Assert.Contains("<div " + Shown + ">\n            <img src=\"data:image/png;base64,AAAA\">\n            <p>AB12</p>", html);
+            Assert.Contains("<div " + Shown + ">\n            <input name=\"otpqr\" required>", html);
+            var withoutQr = Render(2).Replace("\r", "");
+            Assert.Contains("<div " + Hidden + ">\n            <img src=\"\">", withoutQr);
+            Assert.Contains("<div " + Shown + ">\n            <input name=\"otpqr\" required>", withoutQr);
         }
     }
 }
