@@ -19,7 +19,7 @@ namespace ADFSCustomAuth.Enums
     }
 
     /// <summary>
-    /// Numbering here runs consecutively from 0 to 17.
+    /// Numbering follows standard syslog: 0 to 9, then the local facilities at 16 to 23.
     /// </summary>
     public enum SyslogFacilityEnum
     {
@@ -33,13 +33,13 @@ namespace ADFSCustomAuth.Enums
         News = 7,
         UUCP = 8,
         Cron = 9,
-        Local0 = 10,
-        Local1 = 11,
-        Local2 = 12,
-        Local3 = 13,
-        Local4 = 14,
-        Local5 = 15,
-        Local6 = 16,
-        Local7 = 17
+        Local0 = 16,
+        Local1 = 17,
+        Local2 = 18,
+        Local3 = 19,
+        Local4 = 20,
+        Local5 = 21,
+        Local6 = 22,
+        Local7 = 23
     }
 }

@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
+using System.Web;
 using System.Web.Script.Serialization;
 
 namespace ADFSCustomAuth.Helpers
@@ -29,19 +30,18 @@ namespace ADFSCustomAuth.Helpers
 
             HttpClientHandler clientHandler = new HttpClientHandler();
 
-            client = new HttpClient(clientHandler);
-
-
-
-            // The Authorization header is added only when bearerToken differs from "".
-            if (bearerToken != "")
+            using (var client = new HttpClient(clientHandler))
             {
-                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + bearerToken);
+                // The Authorization header is added only when bearerToken differs from "".
+                if (bearerToken != "")
+                {
+                    client.DefaultRequestHeaders.Add("Authorization", "Bearer " + bearerToken);
+                }
+                // The status code is not checked; the body is parsed for any status.
+                var result = await client.PostAsync(reqUrl ?? "", content);
+                var resultString = result.Content.ReadAsStringAsync().Result;
+                return JsonHelper.Instance.DeserializeObject<T>(resultString);
             }
-            // The status code is not checked; the body is parsed for any status.
-            var result = await client.PostAsync(reqUrl ?? "", content);
-            var resultString = result.Content.ReadAsStringAsync().Result;
-            return JsonHelper.Instance.DeserializeObject<T>(resultString);
         }
 
 
@@ -57,16 +57,16 @@ namespace ADFSCustomAuth.Helpers
 
             HttpClientHandler clientHandler = new HttpClientHandler();
 
-            client = new HttpClient(clientHandler);
-
-
-            if (bearerToken != "")
+            using (var client = new HttpClient(clientHandler))
             {
-                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + bearerToken);
+                if (bearerToken != "")
+                {
+                    client.DefaultRequestHeaders.Add("Authorization", "Bearer " + bearerToken);
+                }
+                var result = await client.GetAsync(reqUrl ?? "");
+                var resultString = result.Content.ReadAsStringAsync().Result;
+                return jsonSerializer.Deserialize<T>(resultString);
             }
-            var result = await client.GetAsync(reqUrl ?? "");
-            var resultString = result.Content.ReadAsStringAsync().Result;
-            return jsonSerializer.Deserialize<T>(resultString);
         }
 
 
@@ -85,22 +85,22 @@ namespace ADFSCustomAuth.Helpers
                 strjsondata = await sr.ReadToEndAsync();
             }
 
-            // Values are inserted as raw text. For example, {"to":"<@Phone>","text":"<@OTP>"} with
-            // "5551234" and "123456" becomes {"to":"5551234","text":"123456"}.
+            // Values are inserted as JSON-escaped text. For example, {"to":"<@Phone>","text":"<@OTP>"}
+            // with "5551234" and "123456" becomes {"to":"5551234","text":"123456"}.
             if (strjsondata.Contains("<@Phone>"))
             {
-                strjsondata = strjsondata.Replace("<@Phone>", strMobile);
+                strjsondata = strjsondata.Replace("<@Phone>", HttpUtility.JavaScriptStringEncode(strMobile));
             }
 
             // When <@OTP> exists, <@Message> is left untouched; otherwise <@Message> receives
             // strMsg.
             if (strjsondata.Contains("<@OTP>"))
             {
-                strjsondata = strjsondata.Replace("<@OTP>", strOTP);
+                strjsondata = strjsondata.Replace("<@OTP>", HttpUtility.JavaScriptStringEncode(strOTP));
             }
             else
             {
-                strjsondata = strjsondata.Replace("<@Message>", strMsg);
+                strjsondata = strjsondata.Replace("<@Message>", HttpUtility.JavaScriptStringEncode(strMsg));
             }
             try
             {
@@ -172,7 +172,7 @@ namespace ADFSCustomAuth.Helpers
                 }
 
                 EventLog.WriteEntry("Application", "Hata  Post ederken hata alındı: ", EventLogEntryType.Information, 22);
-                EventLog.WriteEntry("Application", "Hata  Post hatası Ex :  " + (ex.Message != null ? ex.Message : " Detail : " + strExDetail), EventLogEntryType.Information, 22);
+                EventLog.WriteEntry("Application", "Hata  Post hatası Ex :  " + ex.Message + " Detail : " + strExDetail, EventLogEntryType.Information, 22);
                 return "-1";
 
             }

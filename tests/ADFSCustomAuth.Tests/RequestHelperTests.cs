@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
@@ -59,6 +60,33 @@ namespace ADFSCustomAuth.Tests
                 context.Response.Close();
 
                 Assert.Equal("t1", (await getting).ServiceToken);
+            }
+        }
+
+        [Fact]
+        public async Task ConcurrentCallsEachSendTheirOwnToken()
+        {
+            var prefix = Settings.FreePrefix();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(prefix);
+                listener.Start();
+                var serving = Task.Run(async () =>
+                {
+                    while (true)
+                    {
+                        var context = await listener.GetContextAsync();
+                        var reply = Encoding.UTF8.GetBytes("{\"ServiceToken\":\"" + context.Request.Headers["Authorization"] + "\"}");
+                        context.Response.OutputStream.Write(reply, 0, reply.Length);
+                        context.Response.Close();
+                    }
+                });
+                var calls = Enumerable.Range(0, 300).Select(i => Task.Run(() => RequestHelper.Instance.GetAsync<ServiceTokenItem>(prefix + i, "t" + i))).ToList();
+
+                for (var i = 0; i < calls.Count; i++)
+                {
+                    Assert.Equal("Bearer t" + i, (await calls[i]).ServiceToken);
+                }
             }
         }
     }
