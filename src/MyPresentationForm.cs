@@ -1,3 +1,4 @@
+using ADFSCustomAuth.Enums;
 using ADFSCustomAuth.Items;
 using Microsoft.IdentityServer.Web.Authentication.External;
 using System;
@@ -13,7 +14,6 @@ namespace ADFSCustomAuth
         private readonly PresentationFormItem formItem;
         public MyPresentationForm(PresentationFormItem item)
         {
-            formItem = new PresentationFormItem();
             formItem = item;
         }
 
@@ -42,14 +42,14 @@ namespace ADFSCustomAuth
                 string HTMLV = Resources.HTMLPage1;
                 // CallType 4 shows the phone list area and hides the code area. Its timer is fixed
                 // at 180000 ms (3 minutes) instead of ResetTimeoutMiliSeconds.
-                if (formItem.CallType == 4)
+                if (formItem.CallType == (int)PresentationForm.PhoneList)
                 {
                     // String.Replace is ordinal and case-sensitive and replaces every occurrence,
                     // so a token text must not also appear elsewhere in the template.
                     HTMLV = HTMLV.Replace("#DSAREA1#", @"style=""display:block;""").Replace("#DSAREA2#", @"style=""display:none;""").Replace("#OPTIONLIST#", formItem.PhoneListHtml).Replace("MSTIME", "180000");
                     return HTMLV;
                 }
-                else if (formItem.CallType == 1)
+                else if (formItem.CallType == (int)PresentationForm.ToVerifyQR)
                 {
                     HTMLV = HTMLV.Replace("DISPLAYQ1", @"style=""display:none;""").Replace("DISPLAYQ2", @"style=""display:none;""");
 
@@ -83,7 +83,7 @@ namespace ADFSCustomAuth
                     return HTMLV;
                 }
 
-                else if (formItem.CallType == 2)
+                else if (formItem.CallType == (int)PresentationForm.VerifedQR)
                 {
                     var strHTMLV = string.Empty;
                     // With QrData present, both QR areas are shown and SECRETKEY1 receives
@@ -129,7 +129,7 @@ namespace ADFSCustomAuth
 
                 }
 
-                else if (formItem.CallType == 3)
+                else if (formItem.CallType == (int)PresentationForm.ShowSMS)
                 {
                     HTMLV = HTMLV.Replace("DISPLAYQ1", @"style=""display:none;""").Replace("DISPLAYQ2", @"style=""display:none;""");
 
