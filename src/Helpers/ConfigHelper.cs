@@ -9,7 +9,7 @@ namespace ADFSCustomAuth.Helpers
     {
         public ConfigItem GetConfigItem()
         {
-            ConfigItem cpts = new ConfigItem();
+            ConfigItem configItem = new ConfigItem();
             
             // Because the second part starts with a backslash, Path.Combine returns it unchanged,
             // so the file is read from the root of the current drive. A missing file throws out of
@@ -34,7 +34,7 @@ namespace ADFSCustomAuth.Helpers
                         // one.
                         if (lne.Split(new string[] { "webApiUrl:" }, StringSplitOptions.None).Length > 1)
                         {
-                            cpts.webApiUrl = lne.Split(new string[] { "webApiUrl:" }, StringSplitOptions.None)[1].Trim();
+                            configItem.webApiUrl = lne.Split(new string[] { "webApiUrl:" }, StringSplitOptions.None)[1].Trim();
                         }
 
 
@@ -46,7 +46,7 @@ namespace ADFSCustomAuth.Helpers
                 }
             }
 
-            return cpts;
+            return configItem;
         }
     }
 }
