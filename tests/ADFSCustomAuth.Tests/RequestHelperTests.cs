@@ -43,28 +43,7 @@ namespace ADFSCustomAuth.Tests
         }
 
         [Fact]
-        public async Task GetSendsTheBearerTokenAndReadsTheReply()
-        {
-            var prefix = Settings.FreePrefix();
-            using (var listener = new HttpListener())
-            {
-                listener.Prefixes.Add(prefix);
-                listener.Start();
-                var getting = RequestHelper.Instance.GetAsync<ServiceTokenItem>(prefix + "token", "abc");
-
-                var context = await listener.GetContextAsync();
-                Assert.Equal("GET", context.Request.HttpMethod);
-                Assert.Equal("Bearer abc", context.Request.Headers["Authorization"]);
-                var reply = Encoding.UTF8.GetBytes("{\"ServiceUser\":\"serviceUser\",\"ServiceToken\":\"t1\"}");
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
-
-                Assert.Equal("t1", (await getting).ServiceToken);
-            }
-        }
-
-        [Fact]
-        public async Task ConcurrentCallsEachSendTheirOwnToken()
+        public async Task ConcurrentGetsEachSendTheirOwnBearerTokenAndReadTheReply()
         {
             var prefix = Settings.FreePrefix();
             using (var listener = new HttpListener())
@@ -76,7 +55,7 @@ namespace ADFSCustomAuth.Tests
                     while (true)
                     {
                         var context = await listener.GetContextAsync();
-                        var reply = Encoding.UTF8.GetBytes("{\"ServiceToken\":\"" + context.Request.Headers["Authorization"] + "\"}");
+                        var reply = Encoding.UTF8.GetBytes("{\"ServiceUser\":\"" + context.Request.HttpMethod + "\",\"ServiceToken\":\"" + context.Request.Headers["Authorization"] + "\"}");
                         context.Response.OutputStream.Write(reply, 0, reply.Length);
                         context.Response.Close();
                     }
@@ -85,7 +64,9 @@ namespace ADFSCustomAuth.Tests
 
                 for (var i = 0; i < calls.Count; i++)
                 {
-                    Assert.Equal("Bearer t" + i, (await calls[i]).ServiceToken);
+                    var result = await calls[i];
+                    Assert.Equal("GET", result.ServiceUser);
+                    Assert.Equal("Bearer t" + i, result.ServiceToken);
                 }
             }
         }
